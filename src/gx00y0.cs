@@ -43,10 +43,6 @@ namespace GeneXus.Programs {
 			}
 			sqlQueryString = sqlQueryString + scmdbuf;
 			sqlQueryString = sqlQueryString + " ORDER BY [EmpresaId], [ResumenPendienteFecha]";
-			sqlQueryString = sqlQueryString + "";
-			sqlQueryString = sqlQueryString + "";
-			sqlQueryString = sqlQueryString + "";
-			sqlQueryString = sqlQueryString + "";
 			return new Object[] { sqlQueryString ,filterFlags} ;
 		}
 
@@ -83,10 +79,6 @@ namespace GeneXus.Programs {
 			}
 			sqlQueryString = sqlQueryString + scmdbuf;
 			sqlQueryString = sqlQueryString + " ORDER BY [EmpresaId], [ResumenPendienteFecha]";
-			sqlQueryString = sqlQueryString + "";
-			sqlQueryString = sqlQueryString + "";
-			sqlQueryString = sqlQueryString + "";
-			sqlQueryString = sqlQueryString + "";
 			return new Object[] { sqlQueryString ,filterFlags} ;
 		}
 
@@ -121,10 +113,6 @@ namespace GeneXus.Programs {
 				filterFlags[3] = 1;
 			}
 			sqlQueryString = sqlQueryString + scmdbuf;
-			sqlQueryString = sqlQueryString + "";
-			sqlQueryString = sqlQueryString + "";
-			sqlQueryString = sqlQueryString + "";
-			sqlQueryString = sqlQueryString + "";
 			return new Object[] { sqlQueryString ,filterFlags} ;
 		}
 
