@@ -208,22 +208,22 @@ namespace GeneXus.Programs {
 			{
 					case 0 :
 					sIdx = 0;
-					if ((short)(((short)parms[0])) == 0)
+					if ((short)parms[0] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (long)parms[4]);
 					}
-					if ((short)(((short)parms[1])) == 0)
+					if ((short)parms[1] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (DateTime)parms[5]);
 					}
-					if ((short)(((short)parms[2])) == 0)
+					if ((short)parms[2] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (short)parms[6]);
 					}
-					if ((short)(((short)parms[3])) == 0)
+					if ((short)parms[3] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (short)parms[7]);
@@ -231,22 +231,22 @@ namespace GeneXus.Programs {
 					return;
 					case 1 :
 					sIdx = 0;
-					if ((short)(((short)parms[0])) == 0)
+					if ((short)parms[0] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (long)parms[4]);
 					}
-					if ((short)(((short)parms[1])) == 0)
+					if ((short)parms[1] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (DateTime)parms[5]);
 					}
-					if ((short)(((short)parms[2])) == 0)
+					if ((short)parms[2] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (short)parms[6]);
 					}
-					if ((short)(((short)parms[3])) == 0)
+					if ((short)parms[3] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (short)parms[7]);
@@ -254,22 +254,22 @@ namespace GeneXus.Programs {
 					return;
 					case 2 :
 					sIdx = 0;
-					if ((short)(((short)parms[0])) == 0)
+					if ((short)parms[0] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (long)parms[4]);
 					}
-					if ((short)(((short)parms[1])) == 0)
+					if ((short)parms[1] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (DateTime)parms[5]);
 					}
-					if ((short)(((short)parms[2])) == 0)
+					if ((short)parms[2] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (short)parms[6]);
 					}
-					if ((short)(((short)parms[3])) == 0)
+					if ((short)parms[3] == 0)
 					{
 						sIdx = (short)(sIdx+1);
 						stmt.SetParameter((int)(sIdx), (short)parms[7]);
